@@ -32,10 +32,10 @@ public static class Scenes
         // The labels one above the other, centred below the banner; each stroke under its label.
         main.startTexture = Text("play", "", 0.5f, 0.35f, null);
         main.startTextureStroke = Text("play_stroke", "", 0.5f, 0.35f, null);
-        main.continueGroupOn = new GameObject("continue_on");
+        main.continueGroupOn = new GameObject("continue_group_on");
         main.continueTexture = Text("continue", "", 0.5f, 0.25f, main.continueGroupOn);
         main.continueTextureStroke = Text("continue_stroke", "", 0.5f, 0.25f, main.continueGroupOn);
-        main.continueGroupOff = new GameObject("continue_off");
+        main.continueGroupOff = new GameObject("continue_group_off");
         main.continueTextureOff = Text("continue_off", "", 0.5f, 0.25f, main.continueGroupOff);
         main.scoresTexture = Text("scores", "", 0.5f, 0.15f, null);
         main.scoresTextureStroke = Text("scores_stroke", "", 0.5f, 0.15f, null);

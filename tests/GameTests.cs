@@ -50,6 +50,16 @@ public class GameTests
         Program.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
     }
 
+    static void SaveLevelTwo()
+    {
+        GameManager.currentLevel = 2;
+        GameManager.currentScore = 300;
+        GameManager.currentLifes = 4;
+        GameManager.currentCounters = 6;
+        GameManager.currentNuclears = 1;
+        GameManager.SaveProgress();
+    }
+
     static MainMenu Menu()
     {
         Engine.LoadLevel(GameManager.LOAD_MENU);
@@ -123,12 +133,7 @@ public class GameTests
     [Fact]
     public void ContinueLoadsTheSavedGameWithBoughtLifesAndMines()
     {
-        GameManager.currentLevel = 2;
-        GameManager.currentScore = 300;
-        GameManager.currentLifes = 4;
-        GameManager.currentCounters = 6;
-        GameManager.currentNuclears = 1;
-        GameManager.SaveProgress();
+        SaveLevelTwo();
         PlayerPrefs.SetInt("boughtLifes", 2);
         PlayerPrefs.SetInt("boughtMines", 3);
         MainMenu menu = Menu();
@@ -391,12 +396,7 @@ public class GameTests
     [Fact]
     public void ProgressAndRankedScoreAreKeptAcrossRuns()
     {
-        GameManager.currentLevel = 2;
-        GameManager.currentScore = 300;
-        GameManager.currentLifes = 4;
-        GameManager.currentCounters = 6;
-        GameManager.currentNuclears = 1;
-        GameManager.SaveProgress();
+        SaveLevelTwo();
         GameManager.SetRankedScore();
         PlayerPrefs.file = PlayerPrefs.file;
         typeof(GameManager).GetField("isInitialized", STATIC).SetValue(null, false);
