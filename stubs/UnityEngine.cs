@@ -242,7 +242,6 @@ namespace UnityEngine
             foreach (GameObject gone in destroyed)
                 objects.RemoveAll(go => go == gone || IsUnder(go.transform, gone));
             destroyed.Clear();
-            touching.RemoveWhere(pair => !objects.Contains(pair.Item1.gameObject) || !objects.Contains(pair.Item2.gameObject));
             Input.mouseButtonDown = false;
             Input.keyDown = KeyCode.None;
             if (levelToLoad >= 0) LoadLevel(levelToLoad);
@@ -268,6 +267,7 @@ namespace UnityEngine
         static void Triggers()
         {
             List<Collider> colliders = new List<Collider>();
+            HashSet<(Collider, Collider)> overlapping = new HashSet<(Collider, Collider)>();
             foreach (Object c in Object.FindSceneObjectsOfType(typeof(Collider)))
                 if (!destroyed.Contains(((Collider)c).gameObject)) colliders.Add((Collider)c);
             for (int i = 0; i < colliders.Count; i++)
@@ -275,13 +275,14 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.gameObject == b.gameObject) continue;
-                    if (!Overlap(a.bounds, b.bounds)) { touching.Remove((a, b)); continue; }
-                    if (!touching.Add((a, b))) continue;
+                    if (a.gameObject == b.gameObject || !Overlap(a.bounds, b.bounds)) continue;
+                    overlapping.Add((a, b));
+                    if (touching.Contains((a, b))) continue;
                     Trigger(a, b);
                     Trigger(b, a);
                 }
             }
+            touching = overlapping;
         }
 
         static void Trigger(Collider self, Collider other)
