@@ -53,10 +53,7 @@ public class MainMenu : MonoBehaviour
 
     public MainMenu()
     {
-        // Screen size is read in the constructor, so these depend on the resolution at creation;
-        // integer division truncates, e.g. 800/40 gives 20.
-        initOptionsY = -Screen.height/10;
-        finalOptionsY = Screen.height/40;
+
     }
 
     public void Start()
@@ -106,6 +103,10 @@ public class MainMenu : MonoBehaviour
             continueGroupOff.active = true;
         }
 
+        // Screen size is read in Start, once the screen is set up; integer division truncates,
+        // e.g. 800/40 gives 20.
+        initOptionsY = -Screen.height/10;
+        finalOptionsY = Screen.height/40;
         currentOptionsY = initOptionsY;
         impulse = 8;
         currentImpulse = 0;
