@@ -133,7 +133,7 @@ public class GameManager : MonoBehaviour
 		
 		// In demo mode, reaching LAST_DEMO_LEVEL (5) returns to the menu and resets the level to 1
 		// instead of loading it.
-		if ((! GameManager.IS_DEMO) || GameManager.currentLevel < LAST_DEMO_LEVEL)
+		if (! GameManager.IS_DEMO || GameManager.currentLevel < LAST_DEMO_LEVEL)
 		{
 			Application.LoadLevel(GameManager.LOAD_LEVELS);
 		}
@@ -153,7 +153,7 @@ public class GameManager : MonoBehaviour
 	{
 		GameManager.allowContinue = true;
 		// Stores the level after the one just played, so continuing resumes at the next level.
-		PlayerPrefs.SetInt("storedLevel", (GameManager.currentLevel + 1));
+		PlayerPrefs.SetInt("storedLevel", GameManager.currentLevel + 1);
 		PlayerPrefs.SetInt("storedScore", GameManager.currentScore);
 		PlayerPrefs.SetInt("storedLifes", GameManager.currentLifes);
 		PlayerPrefs.SetInt("storedCounters", GameManager.currentCounters);
@@ -197,21 +197,21 @@ public class GameManager : MonoBehaviour
 	{
 		// Random.Range with int arguments excludes the upper bound, so the last ALPHANUMERIC entry
 		// is never picked; the entries at 0 to 11 are the only possible prefix characters.
-		var alfaID_GAME = ALPHANUMERIC[Random.Range(0, (ALPHANUMERIC).Length - 1)];
-		// Digit count of ID_GAME, compared against INITIAL_COUNTERS (10): 4 gives "1", any value
-		// of 10 or more gives "2". A value of 100 or more would still write "2".
-		var spacesID_GAME = string.Empty + (((GameManager.ID_GAME < INITIAL_COUNTERS))?(1):((2)));
+		var alfaID_GAME = ALPHANUMERIC[Random.Range(0, ALPHANUMERIC.Length - 1)];
+		// Digit count of ID_GAME: 4 gives "1", any value of 10 or more gives "2". A value of 100 or
+		// more would still write "2".
+		var spacesID_GAME = string.Empty + (GameManager.ID_GAME < 10 ? 1 : 2);
 		var digitID_GAME = string.Empty + GameManager.ID_GAME;
-		var alfaID_RANKING = ALPHANUMERIC[Random.Range(0, (ALPHANUMERIC).Length - 1)];
-		var spacesID_RANKING = string.Empty + (((GameManager.ID_RANKING < INITIAL_COUNTERS))?(1):((2)));
+		var alfaID_RANKING = ALPHANUMERIC[Random.Range(0, ALPHANUMERIC.Length - 1)];
+		var spacesID_RANKING = string.Empty + (GameManager.ID_RANKING < 10 ? 1 : 2);
 		var digitID_RANKING = string.Empty + GameManager.ID_RANKING;
-		var alfaSCORE = ALPHANUMERIC[Random.Range(0, (ALPHANUMERIC).Length - 1)];
+		var alfaSCORE = ALPHANUMERIC[Random.Range(0, ALPHANUMERIC.Length - 1)];
 		// The score is sent multiplied by 7, e.g. 1234 becomes "8638". A very large score can
 		// overflow Int32 and wrap before being written.
 		var informationSTRING = string.Empty + (GameManager.currentScore * 7);
 		// Layout: URL, letter, digit count, game id, letter, digit count, ranking id, letter,
 		// scaled score. With both ids at 4 the middle reads like "x14y14z".
-		return (((((((((GameManager.URL_RANKING + alfaID_GAME) + spacesID_GAME) + digitID_GAME) + alfaID_RANKING) + spacesID_RANKING) + digitID_RANKING) + alfaSCORE) + informationSTRING));
+		return GameManager.URL_RANKING + alfaID_GAME + spacesID_GAME + digitID_GAME + alfaID_RANKING + spacesID_RANKING + digitID_RANKING + alfaSCORE + informationSTRING;
 	}
 	
 	public static void  SetLanguage()
