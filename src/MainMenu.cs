@@ -81,14 +81,14 @@ public class MainMenu : MonoBehaviour
 
         // Scales text with screen width against a 1024 reference; integer math, so 800 wide gives
         // 39.
-        float fontSize = Screen.width * 50 / 1024;
-        startTexture.fontSize = (int)fontSize;
-        startTextureStroke.fontSize = (int)fontSize;
-        continueTexture.fontSize = (int)fontSize;
-        continueTextureStroke.fontSize = (int)fontSize;
-        continueTextureOff.fontSize = (int)fontSize;
-        scoresTexture.fontSize = (int)fontSize;
-        scoresTextureStroke.fontSize = (int)fontSize;
+        int fontSize = Screen.width * 50 / 1024;
+        startTexture.fontSize = fontSize;
+        startTextureStroke.fontSize = fontSize;
+        continueTexture.fontSize = fontSize;
+        continueTextureStroke.fontSize = fontSize;
+        continueTextureOff.fontSize = fontSize;
+        scoresTexture.fontSize = fontSize;
+        scoresTextureStroke.fontSize = fontSize;
 
         // Exactly one of the two continue groups is active, so the disabled look shows when no
         // save can be continued.
