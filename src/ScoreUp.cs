@@ -10,8 +10,8 @@ public class ScoreUp : MonoBehaviour {
     {
         transform.localScale = transform.localScale + new Vector3(0.2f, 0.2f, 0 )*Time.deltaTime;
         Vector3 position = transform.position;
-        // Subtracting a negative moves it up 0.9 units per second.
-        position.y = transform.position.y - (-0.9f)*Time.deltaTime;
+        // Moves up 0.9 units per second.
+        position.y = transform.position.y + 0.9f*Time.deltaTime;
         transform.position = position;
 
         float alpha = transform.renderer.material.color.a - 0.7f*Time.deltaTime;
