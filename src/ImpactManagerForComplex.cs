@@ -103,8 +103,7 @@ public class ImpactManagerForComplex : MonoBehaviour {
             if(tag == "mine_nuclear")
             {
                 EffectManager.PlaySound(SoundsLibrary.EXPLOSION_NUCLEAR);
-                // Three impacts at x+1, x and x-1 make a nuclear mine hit wider than a charge,
-                // assuming Submarine uses the x to locate the damage.
+                // Three impacts at x+1, x and x-1 make a nuclear mine hit wider than a charge.
                 submarine.ReceivingImpact(transform.position.x+1);
                 submarine.ReceivingImpact(transform.position.x);
                 submarine.ReceivingImpact(transform.position.x-1);
@@ -129,13 +128,13 @@ public class ImpactManagerForComplex : MonoBehaviour {
                 minenuclearExp.ReceivingImpactBig();
                 Debug.Log("Colisiono contra mina nuclear");
                 
-                // Shooting a nuclear mine hits every submarine in the scene, not only those near
-                // the blast, each with the same three-point impact.
-                Object[] aux = FindSceneObjectsOfType(typeof(Submarine));
-                for (int i=0; i < aux.Length; i++)
+                // Shooting a nuclear mine sends the same three-point impact to every submarine in
+                // the scene.
+                Object[] submarines = FindSceneObjectsOfType(typeof(Submarine));
+                for (int i=0; i < submarines.Length; i++)
                 {
                     Debug.Log("HAGO EXPLOTAR SUBMARINO");
-                    Submarine subsExp = aux[i] as Submarine;
+                    Submarine subsExp = submarines[i] as Submarine;
                     EffectManager.PlaySound(SoundsLibrary.EXPLOSION_NUCLEAR);
                     subsExp.ReceivingImpact(transform.position.x+1);
                     subsExp.ReceivingImpact(transform.position.x);
