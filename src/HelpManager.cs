@@ -5,18 +5,18 @@ using UnityEngine;
 public class HelpManager : MonoBehaviour
 {
     [System.NonSerialized]
-    static public bool FIST_TIME = true;
+    static public bool FIRST_TIME = true;
 
 	// Use this for initialization
 	public void Start ()
 	{
-        // FIST_TIME is static, so it survives scene reloads within the process; only the first
+        // FIRST_TIME is static, so it survives scene reloads within the process; only the first
         // Start shows help, later starts go to the opening state.
-        if (FIST_TIME)
+        if (FIRST_TIME)
         {
             gameObject.SetActive(true);
             Simulator.state = Simulator.STATE_HELP;
-            FIST_TIME = false;
+            FIRST_TIME = false;
         }
         else
         {

@@ -20,7 +20,7 @@ public class GameTests
         PlayerPrefs.file = Path.GetTempFileName();
         Engine.buildScene = Scenes.Build;
         Engine.quit = false;
-        HelpManager.FIST_TIME = false;
+        HelpManager.FIRST_TIME = false;
         typeof(AdmobLauncher).GetField("requestDisplayInterstitial", STATIC).SetValue(null, true);
         typeof(AdmobLauncherInterstitial).GetField("requestDisplayInterstitial", STATIC).SetValue(null, true);
         Random.seed = 3;
@@ -186,7 +186,7 @@ public class GameTests
     [Fact]
     public void HelpShowsAtTheFirstLevelStartOnlyAndItsCloseStartsPlay()
     {
-        HelpManager.FIST_TIME = true;
+        HelpManager.FIRST_TIME = true;
         Level();
         Assert.Equal(Simulator.STATE_HELP, Simulator.state);
         ClickOn(Scenes.helpClose);
@@ -214,7 +214,7 @@ public class GameTests
         Simulator.SHIP_ALIVE = false;
         Program.Wait(4);
         Assert.Equal(0, Count("missile_nuclear(Clone)") + Count("missile(Clone)"));
-        HelpManager.FIST_TIME = true;
+        HelpManager.FIRST_TIME = true;
         Level();
         Program.Wait(4);
         Assert.Equal(0, Count("missile_nuclear(Clone)") + Count("missile(Clone)"));
@@ -316,7 +316,7 @@ public class GameTests
     [Fact]
     public void PowerUpsTakeTheirTypesTextureRiseToTheSurfaceAndFloat()
     {
-        HelpManager.FIST_TIME = true;
+        HelpManager.FIRST_TIME = true;
         Level();
         PowManager pow = Find<PowManager>();
         Texture[] textures = { pow.powSpeed, pow.powCounter, pow.powLife, pow.powCharge, pow.powNuclear };
@@ -355,7 +355,7 @@ public class GameTests
     [Fact]
     public void MusicAndEffectsPlayTheirClips()
     {
-        HelpManager.FIST_TIME = true;
+        HelpManager.FIRST_TIME = true;
         Level();
         MusicManager.PlayOnce(0);
         EffectManager.PlaySound(SoundsLibrary.EXPLOSION_NUCLEAR);
